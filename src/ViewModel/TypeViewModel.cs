@@ -174,7 +174,7 @@ namespace GeneraProperty.ViewModel
             StringBuilder strBuilder = new StringBuilder();
             // Only the first character changes case: field "userName" becomes property "UserName".
             // A one-character name works because Substring(1) returns an empty string.
-            strBuilder.Append("private " + dataType + " " + item.Trim().Substring(0, 1).ToLower() + item.Trim().Substring(1));
+            strBuilder.Append("private " + dataType + " " + item.Trim().Substring(0, 1).ToLower() + item.Trim().Substring(1) + ";");
             strBuilder.Append("\r\n");
             strBuilder.Append("public " + dataType + " " + item.Trim().Substring(0, 1).ToUpper() + item.Trim().Substring(1));
             strBuilder.Append("\r\n");
@@ -190,10 +190,7 @@ namespace GeneraProperty.ViewModel
             strBuilder.Append("\r\n");
             strBuilder.Append("\t");
             strBuilder.Append("\t");
-            // The getter returns the name as typed, not the lower-cased field; when the input
-            // already starts in lower case the two match, otherwise the generated code refers to
-            // the property itself.
-            strBuilder.Append("return " + item.Trim() + " ;");
+            strBuilder.Append("return " + item.Trim().Substring(0, 1).ToLower() + item.Trim().Substring(1) + " ;");
             strBuilder.Append("\r\n");
             strBuilder.Append("\t");
             strBuilder.Append("}");
@@ -206,13 +203,13 @@ namespace GeneraProperty.ViewModel
             strBuilder.Append("{ ");
             strBuilder.Append("\r\n");
             strBuilder.Append("\t\t");
-            strBuilder.Append(item.Trim() + " = value;");
+            strBuilder.Append(item.Trim().Substring(0, 1).ToLower() + item.Trim().Substring(1) + " = value;");
             strBuilder.Append("\r\n");
             strBuilder.Append("\t\t");
             // Emits the property name as a quoted string literal, e.g.
             // this.NotifyPropertyChange("UserName"), so the target class needs a method with that
             // name.
-            strBuilder.Append(string.Format("this.NotifyPropertyChange({0}{1}{2})", "\"", item.Trim().Substring(0, 1).ToUpper() + item.Trim().Substring(1), "\""));
+            strBuilder.Append(string.Format("this.NotifyPropertyChange({0}{1}{2});", "\"", item.Trim().Substring(0, 1).ToUpper() + item.Trim().Substring(1), "\""));
             strBuilder.Append("\r\n");
             strBuilder.Append("\t");
 
@@ -226,9 +223,7 @@ namespace GeneraProperty.ViewModel
         private string GeneralOneProerty(string dataType, string item)
         {
             StringBuilder strBuilder = new StringBuilder();
-            // Unlike the notify variant, the field name is built from the untrimmed item, so
-            // leading spaces in the input stay in the field name.
-            strBuilder.Append("private " + dataType + " " + item.Substring(0, 1).ToLower() + item.Substring(1));
+            strBuilder.Append("private " + dataType + " " + item.Trim().Substring(0, 1).ToLower() + item.Trim().Substring(1) + ";");
             strBuilder.Append("\r\n");
             strBuilder.Append("public " + dataType + " " + item.Trim().Substring(0, 1).ToUpper() + item.Trim().Substring(1));
             strBuilder.Append("\r\n");
@@ -244,7 +239,7 @@ namespace GeneraProperty.ViewModel
             strBuilder.Append("\r\n");
             strBuilder.Append("\t");
             strBuilder.Append("\t");
-            strBuilder.Append("return " + item.Trim() + " ;");
+            strBuilder.Append("return " + item.Trim().Substring(0, 1).ToLower() + item.Trim().Substring(1) + " ;");
             strBuilder.Append("\r\n");
             strBuilder.Append("\t");
             strBuilder.Append("}");
@@ -257,7 +252,7 @@ namespace GeneraProperty.ViewModel
             strBuilder.Append("{ ");
             strBuilder.Append("\r\n");
             strBuilder.Append("\t\t");
-            strBuilder.Append(item.Trim() + " = value;");
+            strBuilder.Append(item.Trim().Substring(0, 1).ToLower() + item.Trim().Substring(1) + " = value;");
             strBuilder.Append("\r\n");
             strBuilder.Append("\t");
 
