@@ -35,7 +35,7 @@ namespace GeneraProperty.Model
             {
                 // The path comes from configuration; a relative path resolves against the process
                 // working directory, and a missing file surfaces as an exception to the caller.
-                StreamReader streamReader = new StreamReader(GetStringByKey("XmlPath"));
+                using StreamReader streamReader = new StreamReader(GetStringByKey("XmlPath"));
                 str = streamReader.ReadToEnd().ToString();
             }
             catch (System.Exception)
