@@ -36,7 +36,7 @@ namespace GeneraProperty.Model
                 // The path comes from configuration; a relative path resolves against the process
                 // working directory, and a missing file surfaces as an exception to the caller.
                 using StreamReader streamReader = new StreamReader(GetStringByKey("XmlPath"));
-                str = streamReader.ReadToEnd().ToString();
+                str = streamReader.ReadToEnd();
             }
             catch (System.Exception)
             {
