@@ -127,7 +127,6 @@ namespace GeneraProperty.ViewModel
                 // Newlines become commas so both input styles split the same way; "a\r\nb,c" gives
                 // {"a","b","c"}. A lone "\n" is not converted and stays inside a name.
                 string[] propertys = inputText.Replace("\r\n", ",").Split(',');
-                StringBuilder strBuilder = new StringBuilder();
                 // Throws when the type list is empty or nothing is selected, because the combo box
                 // then reports index -1.
                 string dataType = DataTypeList[selectedIndex].Type;
